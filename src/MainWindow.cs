@@ -37,6 +37,11 @@ namespace DOCXMigrator
         private TreeNode m_MachineNode;
 
         private bool IsTrialVersion;
+
+        // The working folder that MainWindow_Load prepares; soffice writes its output there.
+        private string c0b69d7ecdbaa417b977c7eb98c15b423;
+
+        private delegate void SetTextCallback(int nTab);
         #endregion
 
         #region Controls
@@ -236,6 +241,43 @@ namespace DOCXMigrator
         }
 
         /// <summary>
+        /// The conversion runs LibreOffice's soffice, so it must be found on PATH.
+        /// </summary>
+        private bool ValidateEnvironment()
+        {
+            foreach (string dir in (Environment.GetEnvironmentVariable("PATH") ?? string.Empty).Split(Path.PathSeparator))
+            {
+                if (File.Exists(Path.Combine(dir, "soffice")) || File.Exists(Path.Combine(dir, "soffice.exe"))) return true;
+            }
+            MessageBox.Show("LibreOffice's soffice was not found on PATH, so no file can be converted.", "DOCX Migrator",
+                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
+        }
+
+        private void InitializeWizard()
+        {
+            Register();
+            cboOutlook.Items.Add(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(893));
+            cboOutlook.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Lists the folders that hold the selected files, each once, and selects the first.
+        /// </summary>
+        private bool SetListSpecificFolder()
+        {
+            cboInputListFolder.Items.Clear();
+            foreach (string path in ListSelectedPath)
+            {
+                string folder = Path.GetDirectoryName(path);
+                if (!cboInputListFolder.Items.Contains(folder)) cboInputListFolder.Items.Add(folder);
+            }
+            if (cboInputListFolder.Items.Count == 0) return false;
+            cboInputListFolder.SelectedIndex = 0;
+            return true;
+        }
+
+        /// <summary>
         /// This may be called from a worker thread. In that case it re-enters itself on the UI
         /// thread through Invoke. Any exception while switching steps is swallowed, leaving the
         /// controls as they were.
@@ -414,8 +456,8 @@ namespace DOCXMigrator
                         return;
                     }
 
-                    // The destination field is set from the source directory chosen in step 3.
-                    strDestMboxDir = strSourceDirectory;
+                    // The destination is the folder the user named in step 4.
+                    strDestMboxDir = tbPathDestination.Text;
                     // One progress step per selected file.
                     progressBar.Maximum = srcMboxFiles.Count;
 
@@ -502,6 +544,26 @@ namespace DOCXMigrator
         {
             System.Diagnostics.Process.Start(new ProcessStartInfo(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1058)));
         }
+
+        private void btnBrowseSource_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK) tbPathSource.Text = folderBrowserDialog.SelectedPath;
+        }
+
+        private void BrowseFolderNew_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK) tbPathDestination.Text = folderBrowserDialog.SelectedPath;
+        }
+
+        private void btnExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void cboOutlook_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            strOutlook = cboOutlook.SelectedItem.ToString();
+        }
         #endregion
 
         #region Calculate File Size
@@ -525,6 +587,87 @@ namespace DOCXMigrator
                 tvFolders.Nodes.Add(m_MachineNode);
             }));
         }
+
+        private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            AddRootNode();
+        }
+
+        /// <summary>
+        /// A folder's contents are loaded when it is first expanded: its subfolders, each with a
+        /// dummy child of its own, then its .doc files.
+        /// </summary>
+        private void tvFolders_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+        {
+            TreeNode node = e.Node;
+            if (node.Nodes.Count == 1 && node.Nodes[0].Text == A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1149))
+            {
+                node.Nodes.Clear();
+                string folder = (string)node.Tag;
+                foreach (string dir in Directory.GetDirectories(folder))
+                {
+                    TreeNode dirNode = node.Nodes.Add(Path.GetFileName(dir));
+                    dirNode.Tag = dir;
+                    dirNode.Nodes.Add(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1149));
+                }
+                foreach (string file in Directory.GetFiles(folder))
+                {
+                    if (Path.GetExtension(file).Equals(".doc", StringComparison.OrdinalIgnoreCase))
+                        node.Nodes.Add(new TreeNode(Path.GetFileName(file)) { Tag = file });
+                }
+            }
+            m_CurrentNode = node;
+        }
+        #endregion
+
+        #region Convert Files
+        /// <summary>
+        /// Converts each selected file with soffice into the working folder and moves the result
+        /// to the same relative place under the destination. A file whose output exists is
+        /// skipped unless re-conversion was asked for; a file that fails is left out.
+        /// </summary>
+        private void DoProcessing()
+        {
+            for (int i = 0; i < srcMboxFiles.Count; i++)
+            {
+                string file = (string)srcMboxFiles[i];
+                int done = i + 1;
+                try
+                {
+                    string relative = Path.GetDirectoryName(file).Substring(strSourceDirectory.Length)
+                        .TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+                    string name = Path.GetFileNameWithoutExtension(file) + ".docx";
+                    string output = Path.Combine(Path.Combine(strDestMboxDir, relative), name);
+                    if (IsForceToReUpgrade || !File.Exists(output))
+                    {
+                        ProcessStartInfo info = new ProcessStartInfo("soffice",
+                            "--headless --convert-to docx --outdir \"" + c0b69d7ecdbaa417b977c7eb98c15b423 + "\" \"" + file + "\"");
+                        info.UseShellExecute = false;
+                        info.CreateNoWindow = true;
+                        using (Process process = Process.Start(info)) process.WaitForExit();
+
+                        string converted = Path.Combine(c0b69d7ecdbaa417b977c7eb98c15b423, name);
+                        Directory.CreateDirectory(Path.GetDirectoryName(output));
+                        File.Copy(converted, output, true);
+                        File.Delete(converted);
+                    }
+                }
+                catch { }
+
+                this.Invoke(new MethodInvoker(delegate()
+                {
+                    progressBar.Value = done;
+                    lblStatus.Text = file;
+                }));
+            }
+
+            this.Invoke(new MethodInvoker(delegate()
+            {
+                btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(500);
+                btnExit.Enabled = true;
+                cboOutlook.Enabled = true;
+            }));
+        }
         #endregion
 
         /// <summary>
@@ -544,9 +687,8 @@ namespace DOCXMigrator
                         // prefix leaves the path the node represents on disk.
                         var strPath = tn.FullPath.Replace((System.Environment.MachineName + A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1156)), "");
 
-                        // GetAttributes throws if the path no longer exists. The exception reaches
-                        // btnNext_Click uncaught.
-                        FileAttributes fileAttribute = System.IO.File.GetAttributes(strPath);
+                        // A path that no longer exists is taken as a folder, so it is left out.
+                        FileAttributes fileAttribute = System.IO.File.Exists(strPath) ? System.IO.File.GetAttributes(strPath) : FileAttributes.Directory;
 
                         if ((fileAttribute & FileAttributes.Directory) != FileAttributes.Directory)
                             List.Add(strPath);
