@@ -487,6 +487,7 @@ namespace DOCXMigrator
                                 // fast click cannot slip through with the old caption.
                                 btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(772);
                                 btnExit.Enabled = false;
+                                btnBack.Enabled = false;
                                 cboOutlook.Enabled = false;
                             }
                             myThread.Start();
@@ -515,6 +516,8 @@ namespace DOCXMigrator
             // stale nodes from an earlier source path never remain.
             if (catutoril == 3)
             {
+                // A build from an earlier pass that is still running is let finish first.
+                while (backgroundWorker.IsBusy) Application.DoEvents();
                 IsCalculate = false;
                 if (m_MachineNode != null) m_MachineNode.Nodes.Clear();
                 if (tvFolders != null) tvFolders.Nodes.Clear();
@@ -665,6 +668,7 @@ namespace DOCXMigrator
             {
                 btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(500);
                 btnExit.Enabled = true;
+                btnBack.Enabled = true;
                 cboOutlook.Enabled = true;
             }));
         }

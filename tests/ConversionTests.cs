@@ -30,6 +30,9 @@ namespace DOCXMigrator.Tests
         {
             wizard.Click("btnNext");
             Assert.Equal(EncodedStrings.Decode(772), wizard.Get<Button>("btnNext").Text);
+            // Back is not taken while the files are converted.
+            wizard.Click("btnBack", DialogResult.Yes);
+            Assert.Equal(4, wizard.Get<int>("catutoril"));
             wizard.WaitFor(() => wizard.Get<Button>("btnNext").Text == EncodedStrings.Decode(500));
         }
 
@@ -57,6 +60,7 @@ namespace DOCXMigrator.Tests
             }
             Assert.Equal(3, wizard.Get<ProgressBar>("progressBar").Value);
             Assert.True(wizard.Get<Button>("btnExit").Enabled);
+            Assert.True(wizard.Get<Button>("btnBack").Enabled);
             Assert.Equal(0, wizard.Boxes);
         }
 

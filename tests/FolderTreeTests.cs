@@ -31,6 +31,13 @@ namespace DOCXMigrator.Tests
         [Fact]
         public void StepThreeShowsTheSourceFolderAndLoadsItsDocFilesOnExpanding()
         {
+            // Back and Next again before the tree is built: catutoril is set as Back sets it.
+            wizard.Click("btnBack", DialogResult.Yes);
+            wizard.Click("btnNext");
+            wizard.Set("catutoril", 2);
+            wizard.Click("btnNext");
+            wizard.WaitFor(() => wizard.Get<TreeView>("tvFolders").Nodes.Count == 1);
+
             TreeNode machine = wizard.Get<TreeView>("tvFolders").Nodes[0];
             Assert.Equal(Environment.MachineName, machine.Text);
             TreeNode folder = Assert.Single(machine.Nodes.Cast<TreeNode>());
