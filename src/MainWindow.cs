@@ -163,7 +163,7 @@ namespace DOCXMigrator
         {
             IsTrialVersion = true;
 
-            String ab = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1);
+            String ab = EncodedStrings.Decode(1);
 
             byte[] passwordBytes = System.Text.Encoding.UTF8.GetBytes(ab);
             // The key name is stored XOR-ed with 10 and restored here. Applying GetBytes with the
@@ -176,14 +176,14 @@ namespace DOCXMigrator
                 rk = Registry.ClassesRoot.OpenSubKey(retval);
                 if (rk != null)
                 {
-                    object val = rk.GetValue(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(18));
+                    object val = rk.GetValue(EncodedStrings.Decode(18));
                     if (val == null || val.ToString() == string.Empty)
                     { IsTrialVersion = true; }
                     else { IsTrialVersion = false; }
 
                     // The second value is kept only when present and non-empty. Otherwise
                     // strRegisterValue keeps its earlier content.
-                    val = rk.GetValue(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(45));
+                    val = rk.GetValue(EncodedStrings.Decode(45));
                     if (val != null && val.ToString() != string.Empty)
                     {
                         strRegisterValue = val.ToString();
@@ -194,13 +194,13 @@ namespace DOCXMigrator
 
             if (IsTrialVersion)
             {
-                strTemp = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(62);
-                strTemp2 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(157);
+                strTemp = EncodedStrings.Decode(62);
+                strTemp2 = EncodedStrings.Decode(157);
             }
             else
             {
-                strTemp = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(62);
-                strTemp2 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(278);
+                strTemp = EncodedStrings.Decode(62);
+                strTemp2 = EncodedStrings.Decode(278);
                 // Registered copies hide both browse buttons. Trial copies keep them.
                 BrowseFolderOld.Visible = false;
                 BrowseFolderNew.Visible = false;
@@ -236,7 +236,7 @@ namespace DOCXMigrator
         public MainWindow() : base()
         {
             InitializeComponent();
-            lblAppInfo.Rtf = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(10248);
+            lblAppInfo.Rtf = EncodedStrings.Decode(10248);
             TabConfig(catutoril);
         }
 
@@ -257,7 +257,7 @@ namespace DOCXMigrator
         private void InitializeWizard()
         {
             Register();
-            cboOutlook.Items.Add(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(893));
+            cboOutlook.Items.Add(EncodedStrings.Decode(893));
             cboOutlook.SelectedIndex = 0;
         }
 
@@ -300,7 +300,7 @@ namespace DOCXMigrator
                     {
                         case 1:
                             #region Step 1
-                            tabPage.TabPages[0].Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(383);
+                            tabPage.TabPages[0].Text = EncodedStrings.Decode(383);
                             lblAppInfo.Visible = true;
 
                             btnFilter.Visible = false;
@@ -319,7 +319,7 @@ namespace DOCXMigrator
                         #endregion
                         case 2:
                             #region Step 2
-                            tabPage.TabPages[0].Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(398);
+                            tabPage.TabPages[0].Text = EncodedStrings.Decode(398);
 
                             btnFilter.Visible = true;
                             pnlPathSource.Visible = true;
@@ -338,7 +338,7 @@ namespace DOCXMigrator
                         #endregion
                         case 3:
                             #region Step 3
-                            tabPage.TabPages[0].Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(427);
+                            tabPage.TabPages[0].Text = EncodedStrings.Decode(427);
                             tvFolders.Visible = true;
 
                             btnFilter.Visible = true;
@@ -353,16 +353,16 @@ namespace DOCXMigrator
 
                             // From step 3 on, the Next button carries a different caption. Step 1
                             // and 2 do not reset it, so going back keeps the last caption set.
-                            btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(456);
+                            btnNext.Text = EncodedStrings.Decode(456);
                             break;
                         #endregion
                         case 4:
                             #region Step 4
-                            tabPage.TabPages[0].Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(471);
+                            tabPage.TabPages[0].Text = EncodedStrings.Decode(471);
 
                             ResultPanel.Visible = true;
                             tvFolders.Visible = false;
-                            btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(500);
+                            btnNext.Text = EncodedStrings.Decode(500);
                             rdoQuickSearch.Checked = false;
 
                             bool result = SetListSpecificFolder();
@@ -387,8 +387,8 @@ namespace DOCXMigrator
             // wizard stays on the step.
             if (catutoril == 2 && tbPathSource.Text.Length == 0)
             {
-                tabPage.SelectedTab.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(398);
-                strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(517);
+                tabPage.SelectedTab.Text = EncodedStrings.Decode(398);
+                strTemp3 = EncodedStrings.Decode(517);
                 DialogResult retday2 = MessageBox.Show(strTemp3, strTemp,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -402,7 +402,7 @@ namespace DOCXMigrator
 
                 if (List.Count == 0)
                 {
-                    strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(604);
+                    strTemp3 = EncodedStrings.Decode(604);
                     DialogResult result = MessageBox.Show(strTemp3, strTemp, MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                     return;
@@ -437,13 +437,13 @@ namespace DOCXMigrator
                     // button shows this caption, and a click asks the re-conversion question
                     // instead of starting a second thread. Changing that caption without changing
                     // this comparison would let a second run start.
-                    if (btnNext.Text == A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(772))
+                    if (btnNext.Text == EncodedStrings.Decode(772))
                     {
                         // The worker is paused while the question is open and resumed afterwards,
                         // whatever the answer.
                         if (myThread != null) myThread.Suspend();
 
-                        strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(781);
+                        strTemp3 = EncodedStrings.Decode(781);
                         DialogResult retday = MessageBox.Show(strTemp3, strTemp,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
@@ -463,7 +463,7 @@ namespace DOCXMigrator
 
                     if (srcMboxFiles.Count == 0)
                     {
-                        strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(844);
+                        strTemp3 = EncodedStrings.Decode(844);
                         DialogResult retval = MessageBox.Show(strTemp3, strTemp,
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -474,7 +474,7 @@ namespace DOCXMigrator
                     {
                         // Processing starts only when strOutlook equals this value. Otherwise the
                         // click returns with no thread and no message.
-                        if (this.strOutlook == A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(893))
+                        if (this.strOutlook == EncodedStrings.Decode(893))
                         {
                             // The destination folder is created on demand. A failure here falls to
                             // the catch below and is shown as a message box.
@@ -485,7 +485,7 @@ namespace DOCXMigrator
                             {
                                 // The caption and the disabled controls are set before Start, so a
                                 // fast click cannot slip through with the old caption.
-                                btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(772);
+                                btnNext.Text = EncodedStrings.Decode(772);
                                 btnExit.Enabled = false;
                                 btnBack.Enabled = false;
                                 cboOutlook.Enabled = false;
@@ -495,7 +495,7 @@ namespace DOCXMigrator
                     }
                     else
                     {
-                        strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(910);
+                        strTemp3 = EncodedStrings.Decode(910);
                         DialogResult retday3 = MessageBox.Show(strTemp3, strTemp,
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -533,7 +533,7 @@ namespace DOCXMigrator
         /// </summary>
         private void btnBack_Click(object sender, System.EventArgs e)
         {
-            string strTemp3 = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(963);
+            string strTemp3 = EncodedStrings.Decode(963);
             DialogResult retval = MessageBox.Show(strTemp3, strTemp,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (retval == DialogResult.Yes)
@@ -545,7 +545,7 @@ namespace DOCXMigrator
 
         private void lnkLabelReadME_LinkClicked(object sender, System.EventArgs e)
         {
-            System.Diagnostics.Process.Start(new ProcessStartInfo(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1058)));
+            System.Diagnostics.Process.Start(new ProcessStartInfo(EncodedStrings.Decode(1058)));
         }
 
         private void btnBrowseSource_Click(object sender, EventArgs e)
@@ -578,7 +578,7 @@ namespace DOCXMigrator
             dirNode.Text = tbPathSource.Text;
             // A dummy child gives the source node an expand box before its real contents are
             // loaded.
-            TreeNode subDirNode = dirNode.Nodes.Add(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1149));
+            TreeNode subDirNode = dirNode.Nodes.Add(EncodedStrings.Decode(1149));
 
             m_MachineNode.Nodes.Add(dirNode);
 
@@ -603,7 +603,7 @@ namespace DOCXMigrator
         private void tvFolders_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
             TreeNode node = e.Node;
-            if (node.Nodes.Count == 1 && node.Nodes[0].Text == A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1149))
+            if (node.Nodes.Count == 1 && node.Nodes[0].Text == EncodedStrings.Decode(1149))
             {
                 node.Nodes.Clear();
                 string folder = (string)node.Tag;
@@ -611,7 +611,7 @@ namespace DOCXMigrator
                 {
                     TreeNode dirNode = node.Nodes.Add(Path.GetFileName(dir));
                     dirNode.Tag = dir;
-                    dirNode.Nodes.Add(A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1149));
+                    dirNode.Nodes.Add(EncodedStrings.Decode(1149));
                 }
                 foreach (string file in Directory.GetFiles(folder))
                 {
@@ -666,7 +666,7 @@ namespace DOCXMigrator
 
             this.Invoke(new MethodInvoker(delegate()
             {
-                btnNext.Text = A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(500);
+                btnNext.Text = EncodedStrings.Decode(500);
                 btnExit.Enabled = true;
                 btnBack.Enabled = true;
                 cboOutlook.Enabled = true;
@@ -689,7 +689,7 @@ namespace DOCXMigrator
                     {
                         // FullPath starts with the machine-name root node's text. Removing that
                         // prefix leaves the path the node represents on disk.
-                        var strPath = tn.FullPath.Replace((System.Environment.MachineName + A.ce89dc2e5d22ee21d91be1e583df98bbb.c717a207fa3225ac07e67151edcfbb26c(1156)), "");
+                        var strPath = tn.FullPath.Replace((System.Environment.MachineName + EncodedStrings.Decode(1156)), "");
 
                         // A path that no longer exists is taken as a folder, so it is left out.
                         FileAttributes fileAttribute = System.IO.File.Exists(strPath) ? System.IO.File.GetAttributes(strPath) : FileAttributes.Directory;
