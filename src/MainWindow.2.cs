@@ -12,37 +12,37 @@ namespace DOCXMigrator
         {
             // The temp path is stored first so the field still holds a usable folder if building
             // the timestamped path below throws.
-            c0b69d7ecdbaa417b977c7eb98c15b423 = Path.GetTempPath();
+            strWorkingDirectory = Path.GetTempPath();
             try
             {
                 string timestamp;
                 DateTime now = DateTime.Now;
                 timestamp = now.ToString(EncodedStrings.Decode(1159));
-                c0b69d7ecdbaa417b977c7eb98c15b423 =
+                strWorkingDirectory =
                     (
-                        c0b69d7ecdbaa417b977c7eb98c15b423
+                        strWorkingDirectory
                         + EncodedStrings.Decode(1192)
                     + EncodedStrings.Decode(1221)
                     + timestamp
                     );
                 try
                 {
-                    if (!(Directory.Exists(c0b69d7ecdbaa417b977c7eb98c15b423)))
+                    if (!(Directory.Exists(strWorkingDirectory)))
                     {
                         DirectoryInfo created = Directory.CreateDirectory(
-                            c0b69d7ecdbaa417b977c7eb98c15b423
+                            strWorkingDirectory
                         );
                     }
                     else
                     {
                         // An existing folder with this name is emptied by deleting it recursively
                         // and creating it again, so the run always starts with an empty folder.
-                        Directory.Delete(c0b69d7ecdbaa417b977c7eb98c15b423, true);
-                        DirectoryInfo recreated = Directory.CreateDirectory(c0b69d7ecdbaa417b977c7eb98c15b423);
+                        Directory.Delete(strWorkingDirectory, true);
+                        DirectoryInfo recreated = Directory.CreateDirectory(strWorkingDirectory);
                     }
                 }
                 catch { }
-                c0b69d7ecdbaa417b977c7eb98c15b423 +=
+                strWorkingDirectory +=
                     EncodedStrings.Decode(1156);
             }
             catch { }

@@ -39,7 +39,7 @@ namespace DOCXMigrator
         private bool IsTrialVersion;
 
         // The working folder that MainWindow_Load prepares; soffice writes its output there.
-        private string c0b69d7ecdbaa417b977c7eb98c15b423;
+        private string strWorkingDirectory;
 
         private delegate void SetTextCallback(int nTab);
         #endregion
@@ -644,12 +644,12 @@ namespace DOCXMigrator
                     if (IsForceToReUpgrade || !File.Exists(output))
                     {
                         ProcessStartInfo info = new ProcessStartInfo("soffice",
-                            "--headless --convert-to docx --outdir \"" + c0b69d7ecdbaa417b977c7eb98c15b423 + "\" \"" + file + "\"");
+                            "--headless --convert-to docx --outdir \"" + strWorkingDirectory + "\" \"" + file + "\"");
                         info.UseShellExecute = false;
                         info.CreateNoWindow = true;
                         using (Process process = Process.Start(info)) process.WaitForExit();
 
-                        string converted = Path.Combine(c0b69d7ecdbaa417b977c7eb98c15b423, name);
+                        string converted = Path.Combine(strWorkingDirectory, name);
                         Directory.CreateDirectory(Path.GetDirectoryName(output));
                         File.Copy(converted, output, true);
                         File.Delete(converted);

@@ -17,7 +17,7 @@ namespace DOCXMigrator.Tests
             {
                 Assert.True(wizard.Get<RichTextBox>("lblAppInfo").Visible);
                 Assert.Equal(EncodedStrings.Decode(157), wizard.Window.Text);
-                Assert.Equal(folder + EncodedStrings.Decode(1156), wizard.Get<string>("c0b69d7ecdbaa417b977c7eb98c15b423"));
+                Assert.Equal(folder + EncodedStrings.Decode(1156), wizard.Get<string>("strWorkingDirectory"));
                 Assert.Empty(Directory.GetFileSystemEntries(folder));
                 Assert.Equal(0, wizard.Boxes);
             }
