@@ -146,7 +146,7 @@ namespace DOCXMigrator
         private string retval = string.Empty;
         private string strTemp = string.Empty;
 
-        private int catutoril = 1;
+        private int currentStep = 1;
 
         private Stopwatch stopWatch = new Stopwatch();
 
@@ -237,7 +237,7 @@ namespace DOCXMigrator
         {
             InitializeComponent();
             lblAppInfo.Rtf = EncodedStrings.Decode(10248);
-            TabConfig(catutoril);
+            TabConfig(currentStep);
         }
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace DOCXMigrator
 
             // Step 2 cannot be left with an empty source path. The tab title is reset and the
             // wizard stays on the step.
-            if (catutoril == 2 && tbPathSource.Text.Length == 0)
+            if (currentStep == 2 && tbPathSource.Text.Length == 0)
             {
                 tabPage.SelectedTab.Text = EncodedStrings.Decode(398);
                 strTemp3 = EncodedStrings.Decode(517);
@@ -394,7 +394,7 @@ namespace DOCXMigrator
                 return;
             }
 
-            if (catutoril == 3)
+            if (currentStep == 3)
             {
                 // The tree is walked from its roots, so every checked file at any depth is
                 // collected.
@@ -429,7 +429,7 @@ namespace DOCXMigrator
                 }
             }
 
-            if (catutoril >= 4)
+            if (currentStep >= 4)
             {
                 try
                 {
@@ -509,12 +509,12 @@ namespace DOCXMigrator
             }
 
             // Only steps below 4 reach this point, because step 4 and later always return above.
-            catutoril += 1;
-            TabConfig(catutoril);
+            currentStep += 1;
+            TabConfig(currentStep);
 
             // On entering step 3, the old tree is cleared and rebuilt by the background worker, so
             // stale nodes from an earlier source path never remain.
-            if (catutoril == 3)
+            if (currentStep == 3)
             {
                 // A build from an earlier pass that is still running is let finish first.
                 while (backgroundWorker.IsBusy) Application.DoEvents();
@@ -538,8 +538,8 @@ namespace DOCXMigrator
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (retval == DialogResult.Yes)
             {
-                catutoril -= 1;
-                TabConfig(catutoril);
+                currentStep -= 1;
+                TabConfig(currentStep);
             }
         }
 

@@ -19,7 +19,7 @@ namespace DOCXMigrator.Tests
         /// <summary>Sets what step 3 hands on, then enters step 4 as the wizard does.</summary>
         private void EnterStepFour(params string[] files)
         {
-            wizard.Set("catutoril", 4);
+            wizard.Set("currentStep", 4);
             wizard.Set("strSourceDirectory", source);
             wizard.Set("ListSelectedPath", new List<string>(files));
             wizard.Set("srcMboxFiles", new ArrayList(files));
@@ -32,7 +32,7 @@ namespace DOCXMigrator.Tests
             Assert.Equal(EncodedStrings.Decode(772), wizard.Get<Button>("btnNext").Text);
             // Back is not taken while the files are converted.
             wizard.Click("btnBack", DialogResult.Yes);
-            Assert.Equal(4, wizard.Get<int>("catutoril"));
+            Assert.Equal(4, wizard.Get<int>("currentStep"));
             wizard.WaitFor(() => wizard.Get<Button>("btnNext").Text == EncodedStrings.Decode(500));
         }
 

@@ -31,10 +31,10 @@ namespace DOCXMigrator.Tests
         [Fact]
         public void StepThreeShowsTheSourceFolderAndLoadsItsDocFilesOnExpanding()
         {
-            // Back and Next again before the tree is built: catutoril is set as Back sets it.
+            // Back and Next again before the tree is built: currentStep is set as Back sets it.
             wizard.Click("btnBack", DialogResult.Yes);
             wizard.Click("btnNext");
-            wizard.Set("catutoril", 2);
+            wizard.Set("currentStep", 2);
             wizard.Click("btnNext");
             wizard.WaitFor(() => wizard.Get<TreeView>("tvFolders").Nodes.Count == 1);
 
@@ -64,7 +64,7 @@ namespace DOCXMigrator.Tests
             folder.Nodes.Cast<TreeNode>().Single(n => n.Text == "a.doc").Checked = true;
             wizard.Click("btnNext");
             Assert.Equal(2, wizard.Boxes);
-            Assert.Equal(3, wizard.Get<int>("catutoril"));
+            Assert.Equal(3, wizard.Get<int>("currentStep"));
             Assert.True(wizard.Get<TreeView>("tvFolders").Visible);
         }
 

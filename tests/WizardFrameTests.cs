@@ -34,7 +34,7 @@ namespace DOCXMigrator.Tests
 
                 wizard.Click("btnNext");
                 Assert.Equal(1, wizard.Boxes);
-                Assert.Equal(2, wizard.Get<int>("catutoril"));
+                Assert.Equal(2, wizard.Get<int>("currentStep"));
                 Assert.True(wizard.Get<TextBox>("tbPathSource").Visible);
             }
         }
