@@ -132,12 +132,12 @@ namespace DOCXMigrator
         private string strPath = string.Empty;
         private string retval1 = string.Empty;
 
-        public ArrayList srcMboxFiles = new ArrayList();
+        public ArrayList srcDocFiles = new ArrayList();
 
         private bool IsCompleted = false;
         private string retval2 = string.Empty;
         private string retval3 = string.Empty;
-        private string strDestMboxDir = string.Empty;
+        private string strDestinationDirectory = string.Empty;
         private string strOutlook = string.Empty;
 
         private bool IsCalculate = false;
@@ -419,13 +419,13 @@ namespace DOCXMigrator
 
                 // The list is rebuilt from the tree on every pass through step 3, so going back
                 // and changing ticks replaces the earlier selection.
-                srcMboxFiles.Clear();
+                srcDocFiles.Clear();
                 strSourceDirectory = tbPathSource.Text;
                 ListSelectedPath = List;
 
                 for (int i = 0; i < List.Count; i++)
                 {
-                    srcMboxFiles.Add(List[i].ToString());
+                    srcDocFiles.Add(List[i].ToString());
                 }
             }
 
@@ -457,11 +457,11 @@ namespace DOCXMigrator
                     }
 
                     // The destination is the folder the user named in step 4.
-                    strDestMboxDir = tbPathDestination.Text;
+                    strDestinationDirectory = tbPathDestination.Text;
                     // One progress step per selected file.
-                    progressBar.Maximum = srcMboxFiles.Count;
+                    progressBar.Maximum = srcDocFiles.Count;
 
-                    if (srcMboxFiles.Count == 0)
+                    if (srcDocFiles.Count == 0)
                     {
                         strTemp3 = EncodedStrings.Decode(844);
                         DialogResult retval = MessageBox.Show(strTemp3, strTemp,
@@ -631,16 +631,16 @@ namespace DOCXMigrator
         /// </summary>
         private void DoProcessing()
         {
-            for (int i = 0; i < srcMboxFiles.Count; i++)
+            for (int i = 0; i < srcDocFiles.Count; i++)
             {
-                string file = (string)srcMboxFiles[i];
+                string file = (string)srcDocFiles[i];
                 int done = i + 1;
                 try
                 {
                     string relative = Path.GetDirectoryName(file).Substring(strSourceDirectory.Length)
                         .TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
                     string name = Path.GetFileNameWithoutExtension(file) + ".docx";
-                    string output = Path.Combine(Path.Combine(strDestMboxDir, relative), name);
+                    string output = Path.Combine(Path.Combine(strDestinationDirectory, relative), name);
                     if (IsForceToReUpgrade || !File.Exists(output))
                     {
                         ProcessStartInfo info = new ProcessStartInfo("soffice",

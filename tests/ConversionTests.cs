@@ -22,7 +22,7 @@ namespace DOCXMigrator.Tests
             wizard.Set("currentStep", 4);
             wizard.Set("strSourceDirectory", source);
             wizard.Set("ListSelectedPath", new List<string>(files));
-            wizard.Set("srcMboxFiles", new ArrayList(files));
+            wizard.Set("srcDocFiles", new ArrayList(files));
             wizard.Call("TabConfig", 4);
         }
 
