@@ -41,7 +41,7 @@ namespace DOCXMigrator
         // The working folder that MainWindow_Load prepares; soffice writes its output there.
         private string strWorkingDirectory;
 
-        private delegate void SetTextCallback(int nTab);
+        private delegate void TabConfigCallback(int nTab);
         #endregion
 
         #region Controls
@@ -288,7 +288,7 @@ namespace DOCXMigrator
             {
                 if (tabPage.InvokeRequired)
                 {
-                    SetTextCallback d = new SetTextCallback(TabConfig);
+                    TabConfigCallback d = new TabConfigCallback(TabConfig);
                     object[] o = new object[] { nTab };
                     this.Invoke(d, o);
                 }
@@ -398,7 +398,7 @@ namespace DOCXMigrator
             {
                 // The tree is walked from its roots, so every checked file at any depth is
                 // collected.
-                List<string> List = NoCheckedList(tvFolders.Nodes);
+                List<string> List = CheckedFileList(tvFolders.Nodes);
 
                 if (List.Count == 0)
                 {
@@ -678,7 +678,7 @@ namespace DOCXMigrator
         /// Returns the file-system paths of checked nodes that are files, not directories, in
         /// depth-first order. A null collection gives an empty list.
         /// </summary>
-        private List<string> NoCheckedList(TreeNodeCollection nodeCollection)
+        private List<string> CheckedFileList(TreeNodeCollection nodeCollection)
         {
             List<string> List = new List<string>();
             if (nodeCollection != null)
@@ -700,7 +700,7 @@ namespace DOCXMigrator
 
                     // Children are visited whether or not the parent is checked, so a checked file
                     // inside an unchecked folder is still included.
-                    List.AddRange(NoCheckedList(tn.Nodes));
+                    List.AddRange(CheckedFileList(tn.Nodes));
                 }
             }
             return List;
