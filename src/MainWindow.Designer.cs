@@ -5,7 +5,7 @@ namespace DOCXMigrator
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.tabPage = new System.Windows.Forms.TabControl();
+            this.tabControl = new System.Windows.Forms.TabControl();
             this.tabPageWizard = new System.Windows.Forms.TabPage();
             this.tabPageAbout = new System.Windows.Forms.TabPage();
             this.lblAppInfo = new System.Windows.Forms.RichTextBox();
@@ -38,12 +38,12 @@ namespace DOCXMigrator
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.SuspendLayout();
             //
-            // tabPage
+            // tabControl
             //
-            this.tabPage.Controls.Add(this.tabPageWizard);
-            this.tabPage.Controls.Add(this.tabPageAbout);
-            this.tabPage.Location = new System.Drawing.Point(8, 8);
-            this.tabPage.Size = new System.Drawing.Size(584, 400);
+            this.tabControl.Controls.Add(this.tabPageWizard);
+            this.tabControl.Controls.Add(this.tabPageAbout);
+            this.tabControl.Location = new System.Drawing.Point(8, 8);
+            this.tabControl.Size = new System.Drawing.Size(584, 400);
             //
             // tabPageWizard
             //
@@ -172,7 +172,7 @@ namespace DOCXMigrator
             // MainWindow
             //
             this.ClientSize = new System.Drawing.Size(600, 460);
-            this.Controls.Add(this.tabPage);
+            this.Controls.Add(this.tabControl);
             this.Controls.Add(this.pnlButtons);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;

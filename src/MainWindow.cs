@@ -45,7 +45,7 @@ namespace DOCXMigrator
         #endregion
 
         #region Controls
-        private System.Windows.Forms.TabControl tabPage;
+        private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabPageWizard;
         private System.Windows.Forms.Button btnFilter;
         private System.Windows.Forms.ImageList imageListTree;
@@ -286,7 +286,7 @@ namespace DOCXMigrator
         {
             try
             {
-                if (tabPage.InvokeRequired)
+                if (tabControl.InvokeRequired)
                 {
                     TabConfigCallback d = new TabConfigCallback(TabConfig);
                     object[] o = new object[] { nTab };
@@ -300,7 +300,7 @@ namespace DOCXMigrator
                     {
                         case 1:
                             #region Step 1
-                            tabPage.TabPages[0].Text = EncodedStrings.Decode(383);
+                            tabControl.TabPages[0].Text = EncodedStrings.Decode(383);
                             lblAppInfo.Visible = true;
 
                             btnFilter.Visible = false;
@@ -319,7 +319,7 @@ namespace DOCXMigrator
                         #endregion
                         case 2:
                             #region Step 2
-                            tabPage.TabPages[0].Text = EncodedStrings.Decode(398);
+                            tabControl.TabPages[0].Text = EncodedStrings.Decode(398);
 
                             btnFilter.Visible = true;
                             pnlPathSource.Visible = true;
@@ -338,7 +338,7 @@ namespace DOCXMigrator
                         #endregion
                         case 3:
                             #region Step 3
-                            tabPage.TabPages[0].Text = EncodedStrings.Decode(427);
+                            tabControl.TabPages[0].Text = EncodedStrings.Decode(427);
                             tvFolders.Visible = true;
 
                             btnFilter.Visible = true;
@@ -358,7 +358,7 @@ namespace DOCXMigrator
                         #endregion
                         case 4:
                             #region Step 4
-                            tabPage.TabPages[0].Text = EncodedStrings.Decode(471);
+                            tabControl.TabPages[0].Text = EncodedStrings.Decode(471);
 
                             ResultPanel.Visible = true;
                             tvFolders.Visible = false;
@@ -387,7 +387,7 @@ namespace DOCXMigrator
             // wizard stays on the step.
             if (currentStep == 2 && tbPathSource.Text.Length == 0)
             {
-                tabPage.SelectedTab.Text = EncodedStrings.Decode(398);
+                tabControl.SelectedTab.Text = EncodedStrings.Decode(398);
                 strTemp3 = EncodedStrings.Decode(517);
                 DialogResult retday2 = MessageBox.Show(strTemp3, strTemp,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
