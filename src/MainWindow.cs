@@ -398,9 +398,9 @@ namespace DOCXMigrator
             {
                 // The tree is walked from its roots, so every checked file at any depth is
                 // collected.
-                List<string> List = CheckedFileList(tvFolders.Nodes);
+                List<string> checkedFiles = CheckedFileList(tvFolders.Nodes);
 
-                if (List.Count == 0)
+                if (checkedFiles.Count == 0)
                 {
                     strTemp3 = EncodedStrings.Decode(604);
                     DialogResult result = MessageBox.Show(strTemp3, strTemp, MessageBoxButtons.OK,
@@ -414,18 +414,18 @@ namespace DOCXMigrator
                     // depth-first tree order, so a parent's files come before those of its
                     // subfolders. The cap is applied after the empty check, so any non-empty
                     // selection still converts something.
-                    if (List.Count > 5) List.RemoveRange(5, List.Count - 5);
+                    if (checkedFiles.Count > 5) checkedFiles.RemoveRange(5, checkedFiles.Count - 5);
                 }
 
                 // The list is rebuilt from the tree on every pass through step 3, so going back
                 // and changing ticks replaces the earlier selection.
                 srcDocFiles.Clear();
                 strSourceDirectory = tbPathSource.Text;
-                ListSelectedPath = List;
+                ListSelectedPath = checkedFiles;
 
-                for (int i = 0; i < List.Count; i++)
+                for (int i = 0; i < checkedFiles.Count; i++)
                 {
-                    srcDocFiles.Add(List[i].ToString());
+                    srcDocFiles.Add(checkedFiles[i].ToString());
                 }
             }
 
@@ -444,12 +444,12 @@ namespace DOCXMigrator
                         if (myThread != null) myThread.Suspend();
 
                         strTemp3 = EncodedStrings.Decode(781);
-                        DialogResult retday = MessageBox.Show(strTemp3, strTemp,
+                        DialogResult answer = MessageBox.Show(strTemp3, strTemp,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         // Any answer other than Yes clears the flag, so the choice is reset on
                         // every click, not kept from an earlier one.
-                        if (retday == DialogResult.Yes) IsForceToReUpgrade = true;
+                        if (answer == DialogResult.Yes) IsForceToReUpgrade = true;
                         else IsForceToReUpgrade = false;
 
                         if (myThread != null) myThread.Resume();
@@ -680,7 +680,7 @@ namespace DOCXMigrator
         /// </summary>
         private List<string> CheckedFileList(TreeNodeCollection nodeCollection)
         {
-            List<string> List = new List<string>();
+            List<string> checkedFiles = new List<string>();
             if (nodeCollection != null)
             {
                 foreach (TreeNode tn in nodeCollection)
@@ -695,15 +695,15 @@ namespace DOCXMigrator
                         FileAttributes fileAttribute = System.IO.File.Exists(strPath) ? System.IO.File.GetAttributes(strPath) : FileAttributes.Directory;
 
                         if ((fileAttribute & FileAttributes.Directory) != FileAttributes.Directory)
-                            List.Add(strPath);
+                            checkedFiles.Add(strPath);
                     }
 
                     // Children are visited whether or not the parent is checked, so a checked file
                     // inside an unchecked folder is still included.
-                    List.AddRange(CheckedFileList(tn.Nodes));
+                    checkedFiles.AddRange(CheckedFileList(tn.Nodes));
                 }
             }
-            return List;
+            return checkedFiles;
         }
 
         protected override void Dispose(bool disposing)
