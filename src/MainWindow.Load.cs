@@ -15,9 +15,7 @@ namespace DOCXMigrator
             strWorkingDirectory = Path.GetTempPath();
             try
             {
-                string timestamp;
-                DateTime now = DateTime.Now;
-                timestamp = now.ToString(EncodedStrings.Decode(1159));
+                string timestamp = DateTime.Now.ToString(EncodedStrings.Decode(1159));
                 strWorkingDirectory =
                     (
                         strWorkingDirectory
@@ -29,7 +27,7 @@ namespace DOCXMigrator
                 {
                     if (!(Directory.Exists(strWorkingDirectory)))
                     {
-                        DirectoryInfo created = Directory.CreateDirectory(
+                        Directory.CreateDirectory(
                             strWorkingDirectory
                         );
                     }
@@ -38,7 +36,7 @@ namespace DOCXMigrator
                         // An existing folder with this name is emptied by deleting it recursively
                         // and creating it again, so the run always starts with an empty folder.
                         Directory.Delete(strWorkingDirectory, true);
-                        DirectoryInfo recreated = Directory.CreateDirectory(strWorkingDirectory);
+                        Directory.CreateDirectory(strWorkingDirectory);
                     }
                 }
                 catch { }
@@ -48,7 +46,7 @@ namespace DOCXMigrator
             catch { }
 
             // The checks and wizard set-up run even if preparing the working folder failed.
-            bool valid = ValidateEnvironment();
+            ValidateEnvironment();
             InitializeWizard();
         }
     }

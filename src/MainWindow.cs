@@ -288,9 +288,7 @@ namespace DOCXMigrator
             {
                 if (tabControl.InvokeRequired)
                 {
-                    TabConfigCallback d = new TabConfigCallback(TabConfig);
-                    object[] o = new object[] { nTab };
-                    this.Invoke(d, o);
+                    this.Invoke(new TabConfigCallback(TabConfig), nTab);
                 }
                 else
                 {
@@ -365,7 +363,7 @@ namespace DOCXMigrator
                             btnNext.Text = EncodedStrings.Decode(500);
                             rdoQuickSearch.Checked = false;
 
-                            bool result = SetListSpecificFolder();
+                            SetListSpecificFolder();
                             break;
                             #endregion
                     }
@@ -381,15 +379,12 @@ namespace DOCXMigrator
         #region Operation of Tab
         private void btnNext_Click(object sender, System.EventArgs e)
         {
-            string strTemp3;
-
             // Step 2 cannot be left with an empty source path. The tab title is reset and the
             // wizard stays on the step.
             if (currentStep == 2 && tbPathSource.Text.Length == 0)
             {
                 tabControl.SelectedTab.Text = EncodedStrings.Decode(398);
-                strTemp3 = EncodedStrings.Decode(517);
-                DialogResult retday2 = MessageBox.Show(strTemp3, strTemp,
+                MessageBox.Show(EncodedStrings.Decode(517), strTemp,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
@@ -402,8 +397,7 @@ namespace DOCXMigrator
 
                 if (checkedFiles.Count == 0)
                 {
-                    strTemp3 = EncodedStrings.Decode(604);
-                    DialogResult result = MessageBox.Show(strTemp3, strTemp, MessageBoxButtons.OK,
+                    MessageBox.Show(EncodedStrings.Decode(604), strTemp, MessageBoxButtons.OK,
                         MessageBoxIcon.Exclamation);
                     return;
                 }
@@ -425,7 +419,7 @@ namespace DOCXMigrator
 
                 for (int i = 0; i < checkedFiles.Count; i++)
                 {
-                    srcDocFiles.Add(checkedFiles[i].ToString());
+                    srcDocFiles.Add(checkedFiles[i]);
                 }
             }
 
@@ -443,8 +437,7 @@ namespace DOCXMigrator
                         // whatever the answer.
                         if (myThread != null) myThread.Suspend();
 
-                        strTemp3 = EncodedStrings.Decode(781);
-                        DialogResult answer = MessageBox.Show(strTemp3, strTemp,
+                        DialogResult answer = MessageBox.Show(EncodedStrings.Decode(781), strTemp,
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         // Any answer other than Yes clears the flag, so the choice is reset on
@@ -463,8 +456,7 @@ namespace DOCXMigrator
 
                     if (srcDocFiles.Count == 0)
                     {
-                        strTemp3 = EncodedStrings.Decode(844);
-                        DialogResult retval = MessageBox.Show(strTemp3, strTemp,
+                        MessageBox.Show(EncodedStrings.Decode(844), strTemp,
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
@@ -495,8 +487,7 @@ namespace DOCXMigrator
                     }
                     else
                     {
-                        strTemp3 = EncodedStrings.Decode(910);
-                        DialogResult retday3 = MessageBox.Show(strTemp3, strTemp,
+                        MessageBox.Show(EncodedStrings.Decode(910), strTemp,
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
@@ -533,8 +524,7 @@ namespace DOCXMigrator
         /// </summary>
         private void btnBack_Click(object sender, System.EventArgs e)
         {
-            string strTemp3 = EncodedStrings.Decode(963);
-            DialogResult retval = MessageBox.Show(strTemp3, strTemp,
+            DialogResult retval = MessageBox.Show(EncodedStrings.Decode(963), strTemp,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (retval == DialogResult.Yes)
             {
@@ -578,7 +568,7 @@ namespace DOCXMigrator
             dirNode.Text = tbPathSource.Text;
             // A dummy child gives the source node an expand box before its real contents are
             // loaded.
-            TreeNode subDirNode = dirNode.Nodes.Add(EncodedStrings.Decode(1149));
+            dirNode.Nodes.Add(EncodedStrings.Decode(1149));
 
             m_MachineNode.Nodes.Add(dirNode);
 
